@@ -1,7 +1,8 @@
 using System;
 using System.IO.IsolatedStorage;
-using System.Windows.Resources;
+using Microsoft.Phone.Tasks;
 using ShortcutTilesUpdateAgent;
+using ShortcutTilesUpdateAgent.Localization;
 using ShortcutTilesUpdateAgent.Settings;
 
 
@@ -107,7 +108,30 @@ namespace ShortcutTilesUpdateAgent
             set { IsoStoreSettingsHelpersCore.SetDataValue(multipleTaskName, value); }
         }
 
-       
+        #region Share
+
+        /// <summary>
+        /// Post the app's share message as a social status
+        /// </summary>
+        public static void ShareApp()
+        {
+            new ShareStatusTask { Status = LocalizationStrings.AppConfigShareMessage }.Show();
+        }
+
+        /// <summary>
+        /// Share a link to the developer's blog with the app's share message
+        /// </summary>
+        public static void ShareAppLink()
+        {
+            new ShareLinkTask
+            {
+                Title = LocalizationStrings.AppConfigShareMessageHeader,
+                Message = LocalizationStrings.AppConfigShareMessage,
+                LinkUri = new Uri("https://" + DevelopperBlog)
+            }.Show();
+        }
+
+        #endregion
 
 
 

@@ -35,7 +35,19 @@ namespace ShortcutTilesUpdateAgent.ShellTiles
             }
         }
 
-      
+        public static void Pin(Uri uri, ShellTileData initialData)
+        {
+            ShellTile.Create(uri, initialData);
+        }
+
+        public static void UnPin(Uri uri)
+        {
+            ShellTile myTile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri == uri);
+            if (myTile != null)
+            {
+                myTile.Delete();
+            }
+        }
 
      
 

@@ -1,6 +1,6 @@
-using System.Windows.Resources;
 using Microsoft.Phone.Net.NetworkInformation;
-using Nas2lor.Phone.ShellTiles;
+using ShortcutTilesUpdateAgent;
+using ShortcutTilesUpdateAgent.ShellTiles;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using Nas2lor.Phone.Resources;

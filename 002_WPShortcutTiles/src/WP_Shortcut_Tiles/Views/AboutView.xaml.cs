@@ -1,14 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Scheduler;
 using WP_Shortcut_Tiles.Localization;
 using Nas2lor.Phone.Helpers;
+using ShortcutTilesUpdateAgent;
 using Microsoft.Devices;
 
 namespace WP_Shortcut_Tiles

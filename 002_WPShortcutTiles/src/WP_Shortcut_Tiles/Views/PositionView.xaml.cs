@@ -6,6 +6,7 @@ using Microsoft.Phone.Controls.Maps;
 using Microsoft.Phone.Controls.Maps.Core;
 using Microsoft.Phone.Controls.Maps.Platform;
 using Nas2lor.Phone.Helpers;
+using ShortcutTilesUpdateAgent;
 using WP_Shortcut_Tiles.Localization;
 using WP_Shortcut_Tiles.GeocodeService;
 using GeoCoordinate = System.Device.Location.GeoCoordinate;

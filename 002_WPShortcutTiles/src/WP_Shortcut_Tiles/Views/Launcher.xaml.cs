@@ -3,6 +3,7 @@ using System.Windows;
 using Microsoft.Phone.Controls;
 using WP_Shortcut_Tiles.Localization;
 using Nas2lor.Phone.Helpers;
+using ShortcutTilesUpdateAgent;
 
 namespace WP_Shortcut_Tiles
 {
