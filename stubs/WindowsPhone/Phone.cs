@@ -101,8 +101,8 @@ namespace Microsoft.Phone
             UIElement target = OnScreen(name);
             Run(() =>
             {
-                // the focus goes to the nearest element that can take it (a user control can't)
-                Control control = Ancestors(target).OfType<Control>().FirstOrDefault(c => !(c is UserControl));
+                // the focus goes to the nearest element of the page that can take it (a user control can't)
+                Control control = Ancestors(target).TakeWhile(e => e != Page).OfType<Control>().FirstOrDefault(c => !(c is UserControl));
                 if (control != null) control.Focus();
                 foreach (UIElement element in Ancestors(target).TakeWhile(e => IsRunning))
                 {
