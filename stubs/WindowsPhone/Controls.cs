@@ -112,9 +112,16 @@ namespace System.Windows.Controls
         internal override IEnumerable<UIElement> LogicalChildren { get { return Items.OfType<UIElement>(); } }
     }
 
-    public class ListBox : ItemsControl
+    public class ListBox : System.Windows.Controls.Primitives.Selector
     {
-        private int selectedIndex = -1;
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public class Selector : ItemsControl
+    {
+        internal int selectedIndex = -1;
 
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -128,6 +135,8 @@ namespace System.Windows.Controls
                 if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs { OriginalSource = this });
             }
         }
+
+        public object SelectedItem { get { return selectedIndex >= 0 && selectedIndex < Items.Count ? Items[selectedIndex] : null; } }
     }
 }
 

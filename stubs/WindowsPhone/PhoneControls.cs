@@ -15,24 +15,9 @@ namespace Microsoft.Phone.Controls
         public object Header { get; set; }
     }
 
-    public class Pivot : ItemsControl
+    public class Pivot : System.Windows.Controls.Primitives.Selector
     {
-        private int selectedIndex;
-
-        public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
-
-        public int SelectedIndex
-        {
-            get { return selectedIndex; }
-            set
-            {
-                if (selectedIndex == value) return;
-                selectedIndex = value;
-                if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs { OriginalSource = this });
-            }
-        }
-
-        public object SelectedItem { get { return selectedIndex >= 0 && selectedIndex < Items.Count ? Items[selectedIndex] : null; } }
+        public Pivot() { selectedIndex = 0; }
     }
 
     public class ToggleSwitch : ContentControl

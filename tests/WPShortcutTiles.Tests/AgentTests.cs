@@ -2,18 +2,25 @@ using Xunit;
 
 namespace WPShortcutTiles.Tests
 {
+    // Job 10: the background agent, scheduled from Settings, refreshes the pinned tiles.
     public class AgentTests : PhoneTest
     {
+        // Pins the shortcut, turns the Settings switches, then leaves the app.
+        private void PinAndSwitch(string shortcut, params string[] switches)
+        {
+            phone.Start();
+            TapAndAnswer(shortcut);
+            phone.Tap("InfoBt");
+            phone.Tap("InfoTwo");
+            foreach (string name in switches) phone.Tap(name);
+            phone.Back();
+            phone.Back();
+        }
+
         [Fact]
         public void TheScheduledAgentRefreshesPinnedTilesFromTheRadios()
         {
-            phone.Start();
-            TapAndAnswer("WifiBt");
-            phone.Tap("InfoBt");
-            phone.Tap("InfoTwo");
-            phone.Tap("AgentToggle");
-            phone.Back();
-            phone.Back();
+            PinAndSwitch("WifiBt", "AgentToggle");
             phone.WiFiEnabled = false;
 
             Assert.True(phone.RunAgent());
@@ -25,15 +32,7 @@ namespace WPShortcutTiles.Tests
         [Fact]
         public void TheAgentReadsTheSettingsTheAppSaved()
         {
-            phone.Start();
-            TapAndAnswer("CellularBt");
-            phone.Tap("InfoBt");
-            phone.Tap("InfoTwo");
-            phone.Tap("LiveTileToggle");
-            phone.Tap("StatusToggle");
-            phone.Tap("AgentToggle");
-            phone.Back();
-            phone.Back();
+            PinAndSwitch("CellularBt", "LiveTileToggle", "StatusToggle", "AgentToggle");
             phone.CellularDataEnabled = false;
 
             Assert.True(phone.RunAgent());
