@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Microsoft.Phone;
@@ -12,6 +13,12 @@ namespace WPShortcutTiles.Tests
     public abstract class PhoneTest
     {
         protected readonly Phone phone = new Phone(typeof(WP_Shortcut_Tiles.App).Assembly);
+
+        protected PhoneTest()
+        {
+            // the phone's region format, in which the Position page writes its numbers
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        }
 
         protected T Element<T>(string name)
         {
