@@ -117,9 +117,7 @@ namespace Microsoft.Phone
         public void Click(string text)
         {
             OnScreen(null);
-            ApplicationBar bar = Page.ApplicationBar;
-            ApplicationBarMenuItem item = bar == null ? null : bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems)
-                .FirstOrDefault(i => string.Equals(i.Text, text, StringComparison.OrdinalIgnoreCase));
+            ApplicationBarMenuItem item = BarItems().FirstOrDefault(i => string.Equals(i.Text, text, StringComparison.OrdinalIgnoreCase));
             if (item == null) throw new InvalidOperationException("No \"" + text + "\" in the application bar");
             Run(item.OnClick);
         }
@@ -182,8 +180,7 @@ namespace Microsoft.Phone
             else
             {
                 Describe(Page, lines);
-                if (Page.ApplicationBar != null)
-                    lines.AddRange(Page.ApplicationBar.Buttons.Cast<ApplicationBarMenuItem>().Concat(Page.ApplicationBar.MenuItems).Select(i => "[" + i.Text + "]"));
+                lines.AddRange(BarItems().Select(i => "[" + i.Text + "]"));
             }
             return lines;
         }
@@ -224,6 +221,13 @@ namespace Microsoft.Phone
         private static string Format(GeoCoordinate location)
         {
             return location.Latitude.ToString("0.0000", CultureInfo.InvariantCulture) + ", " + location.Longitude.ToString("0.0000", CultureInfo.InvariantCulture);
+        }
+
+        // The page's application bar buttons, then its menu items.
+        private IEnumerable<ApplicationBarMenuItem> BarItems()
+        {
+            ApplicationBar bar = Page.ApplicationBar;
+            return bar == null ? Enumerable.Empty<ApplicationBarMenuItem>() : bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems);
         }
 
         private static IEnumerable<UIElement> Ancestors(UIElement element)
