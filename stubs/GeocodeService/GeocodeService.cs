@@ -70,6 +70,9 @@ namespace WP_Shortcut_Tiles.GeocodeService
             });
         }
 
+        // The stand-in holds no connection, so closing has nothing to release.
+        public void CloseAsync() { }
+
         // The address of a location: its rounded coordinates, and a postal code of its tenth-of-a-degree cell.
         private static GeocodeResult Locate(GeoCoordinate location)
         {

@@ -109,8 +109,8 @@ namespace System.Device.Location
         public GeoPositionStatus Status { get; private set; }
     }
 
-    // Reports the stand-in phone's position when started.
-    public class GeoCoordinateWatcher
+    // Reports the stand-in phone's position when started, and again each time the phone moves, until stopped.
+    public class GeoCoordinateWatcher : IDisposable
     {
         public GeoCoordinateWatcher(GeoPositionAccuracy desiredAccuracy) { }
 
@@ -119,6 +119,22 @@ namespace System.Device.Location
         public event EventHandler<GeoPositionChangedEventArgs<GeoCoordinate>> PositionChanged;
 
         public void Start()
+        {
+            Phone.Current.Watchers.Add(this);
+            Report();
+        }
+
+        public void Stop()
+        {
+            Phone.Current.Watchers.Remove(this);
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+
+        internal void Report()
         {
             Phone phone = Phone.Current;
             GeoCoordinate position = phone.Position;

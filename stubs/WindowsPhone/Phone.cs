@@ -43,7 +43,15 @@ namespace Microsoft.Phone
         public bool NetworkAvailable = true;
         public string WiFiNetwork = "HomeNetwork";
         public string MobileOperator = "Contoso Mobile";
-        public GeoCoordinate Position;
+        public GeoCoordinate Position
+        {
+            get { return position; }
+            set
+            {
+                position = value;
+                Run(() => Watchers.ToList().ForEach(w => w.Report()));
+            }
+        }
         public bool LocationOff;
         public bool AgentsBlocked;
 
@@ -61,6 +69,8 @@ namespace Microsoft.Phone
         internal readonly IsolatedStorageSettings Settings = new IsolatedStorageSettings();
         internal readonly List<ShellTile> Tiles = new List<ShellTile>();
         internal readonly Dictionary<string, ScheduledAction> Actions = new Dictionary<string, ScheduledAction>();
+        internal readonly List<GeoCoordinateWatcher> Watchers = new List<GeoCoordinateWatcher>();
+        private GeoCoordinate position;
 
         public bool IsRunning { get { return app != null; } }
         public PhoneApplicationPage Page { get { return Frame == null ? null : Frame.Content as PhoneApplicationPage; } }
@@ -274,6 +284,7 @@ namespace Microsoft.Phone
             app = null;
             ShownTask = null;
             focused = null;
+            Watchers.Clear();
             Dispatcher.Clear();
             Application.Current = null;
         }

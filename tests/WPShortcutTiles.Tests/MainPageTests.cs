@@ -72,7 +72,7 @@ namespace WPShortcutTiles.Tests
             TapAndAnswer("WifiBt");
 
             Assert.Equal("/Image/Tiles/White/CellularOff.png", Tile("Cellular").Data.BackgroundImage.OriginalString);
-            Assert.Equal("Cellular settings Is Disabled Contoso Mobile", Tile("Cellular").Data.BackContent);
+            Assert.Equal("Cellular settings Is Disabled", Tile("Cellular").Data.BackContent);
             Assert.Equal("Wifi settings Is Disabled", Tile("Wifi").Data.BackContent);
 
             phone.Tap("InfoBt");

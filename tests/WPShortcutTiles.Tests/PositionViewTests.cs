@@ -120,6 +120,21 @@ namespace WPShortcutTiles.Tests
         }
 
         [Fact]
+        public void AfterTheLocationButtonOneWatcherFollowsThePhone()
+        {
+            phone.Position = new GeoCoordinate(48.8584, 2.2945, 35);
+            phone.NetworkAvailable = false;
+            OpenPosition();
+            phone.Click("location");
+            phone.Messages.Clear();
+
+            phone.Position = new GeoCoordinate(48.86, 2.295, 35);
+
+            Assert.Single(phone.Messages);
+            Assert.Equal("48.8600", Text("LatitudeTxtBox"));
+        }
+
+        [Fact]
         public void TheLocationServiceStatusShows()
         {
             OpenPosition();

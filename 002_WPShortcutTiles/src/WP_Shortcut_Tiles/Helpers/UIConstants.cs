@@ -110,8 +110,8 @@ namespace WP_Shortcut_Tiles
                 int isCell = DeviceNetworkInformation.IsCellularDataEnabled ? 1 : 0;
 
                 texte += isCell == 1 ?
-                         (LocalizationStrings.CommonEnabled) :
-                         (LocalizationStrings.CommonDisabled + " " +  DeviceNetworkInformation.CellularMobileOperator);
+                         (LocalizationStrings.CommonEnabled + " " +  DeviceNetworkInformation.CellularMobileOperator) :
+                         (LocalizationStrings.CommonDisabled);
 
                 return texte;
             }

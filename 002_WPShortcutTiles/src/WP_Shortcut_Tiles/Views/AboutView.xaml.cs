@@ -84,12 +84,18 @@ namespace WP_Shortcut_Tiles
 
         private void AboutView_Loaded(object sender, RoutedEventArgs e)
         {
+            LiveTileToggle.Unchecked -= new EventHandler<RoutedEventArgs>(LiveTileToggle_Unchecked);
+            LiveTileToggle.Checked -= new EventHandler<RoutedEventArgs>(LiveTileToggle_Checked);
             LiveTileToggle.Unchecked += new EventHandler<RoutedEventArgs>(LiveTileToggle_Unchecked);
             LiveTileToggle.Checked += new EventHandler<RoutedEventArgs>(LiveTileToggle_Checked);
 
+            StatusToggle.Unchecked -= new EventHandler<RoutedEventArgs>(StatusToggle_Unchecked);
+            StatusToggle.Checked -= new EventHandler<RoutedEventArgs>(StatusToggle_Checked);
             StatusToggle.Unchecked += new EventHandler<RoutedEventArgs>(StatusToggle_Unchecked);
             StatusToggle.Checked += new EventHandler<RoutedEventArgs>(StatusToggle_Checked);
 
+            AgentToggle.Unchecked -= new EventHandler<RoutedEventArgs>(AgentToggle_Unchecked);
+            AgentToggle.Checked -= new EventHandler<RoutedEventArgs>(AgentToggle_Checked);
             AgentToggle.Unchecked += new EventHandler<RoutedEventArgs>(AgentToggle_Unchecked);
             AgentToggle.Checked += new EventHandler<RoutedEventArgs>(AgentToggle_Checked);
             UIConstants.PinEngineUpdate();
@@ -213,11 +219,15 @@ namespace WP_Shortcut_Tiles
                 if (exception.Message.Contains("BNS Error: The action is disabled"))
                 {
                     MessageBox.Show(updateTaskUserLockError);
-                    AppSettings.AgentTile = false;
-                    AgentToggle.IsChecked = AppSettings.AgentTile;
-                    AgentToggle.Content = LocalizationStrings.CommonDisabled;
-                    UIConstants.PinEngineUpdate();
                 }
+                else
+                {
+                    MessageBox.Show(exception.Message);
+                }
+                AppSettings.AgentTile = false;
+                AgentToggle.IsChecked = AppSettings.AgentTile;
+                AgentToggle.Content = LocalizationStrings.CommonDisabled;
+                UIConstants.PinEngineUpdate();
             }
         }
 
@@ -238,15 +248,12 @@ namespace WP_Shortcut_Tiles
             {
                 ScheduledActionService.Add(periodicTask);
             }
-            catch (InvalidOperationException exception)
+            catch (InvalidOperationException)
             {
-                if (exception.Message.Contains("BNS Error: The action is disabled"))
-                {
-                    AppSettings.AgentTile = false;
-                    AgentToggle.IsChecked = AppSettings.AgentTile;
-                    AgentToggle.Content = LocalizationStrings.CommonDisabled;
-                    UIConstants.PinEngineUpdate();
-                }
+                AppSettings.AgentTile = false;
+                AgentToggle.IsChecked = AppSettings.AgentTile;
+                AgentToggle.Content = LocalizationStrings.CommonDisabled;
+                UIConstants.PinEngineUpdate();
             }
         }
 

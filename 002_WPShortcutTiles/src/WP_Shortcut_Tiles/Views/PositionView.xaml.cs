@@ -45,6 +45,11 @@ namespace WP_Shortcut_Tiles
 
         void StartLocationService(GeoPositionAccuracy accuracy)
         {
+            if (watcher != null)
+            {
+                watcher.Stop();
+                watcher.Dispose();
+            }
             watcher = new GeoCoordinateWatcher(accuracy);
             watcher.MovementThreshold = 20;
             watcher.StatusChanged += (watcher_StatusChanged);
@@ -139,6 +144,9 @@ namespace WP_Shortcut_Tiles
 
         void geocodeService_ReverseGeocodeCompleted(object sender, ReverseGeocodeCompletedEventArgs e)
         {
+            GeocodeServiceClient client = (GeocodeServiceClient)sender;
+            client.ReverseGeocodeCompleted -= geocodeService_ReverseGeocodeCompleted;
+            client.CloseAsync();
             try
             {
                 if (e.Result.Results.Count > 0)
