@@ -64,6 +64,7 @@ namespace ShortcutTilesUpdateAgent.Settings
                     return true;
                 }
                 AddData(data, value);
+                return DataExist(data);
             }
             catch (Exception) { }
             return false;
