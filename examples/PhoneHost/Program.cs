@@ -112,6 +112,7 @@ namespace PhoneHost
         // A question of the app: the user answers ok or cancel.
         private static MessageBoxResult Ask(string message)
         {
+            foreach (string shown in phone.Messages.Skip(messagesShown).Take(phone.Messages.Count - messagesShown - 1)) Console.WriteLine("Message: " + shown);
             Console.WriteLine("Message: " + message + "  (ok/cancel)");
             messagesShown = phone.Messages.Count;
             string answer;
