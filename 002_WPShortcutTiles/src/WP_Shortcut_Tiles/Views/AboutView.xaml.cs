@@ -101,7 +101,7 @@ namespace WP_Shortcut_Tiles
             UIConstants.PinEngineUpdate();
 
             string launcherType = "";
-            if (NavigationHelpers.SafeGetQueryParam(NavigationContext, "LauncherAboutSettingsId", ref launcherType))
+            if (NavigationHelpers.SafeGetQueryParam(NavigationContext, UIConstants.LauncherAboutSettingsIdQueryParam, ref launcherType))
             {
                 int typeId = 0;
                 int.TryParse(launcherType, out typeId);

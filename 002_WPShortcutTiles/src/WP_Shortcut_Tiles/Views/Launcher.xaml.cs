@@ -13,7 +13,7 @@ namespace WP_Shortcut_Tiles
         {
             UIConstants.PinEngineUpdate();
             string launcherType = "";
-            if (!NavigationHelpers.SafeGetQueryParam(NavigationContext, "LauncherType", ref launcherType))
+            if (!NavigationHelpers.SafeGetQueryParam(NavigationContext, UIConstants.LauncherTypeQueryParam, ref launcherType))
             {
                 // Not allowed
                 throw new Exception("Launcher not found");
@@ -24,62 +24,62 @@ namespace WP_Shortcut_Tiles
 
                 switch (type)
                 {
-                    case "Cellular":
+                    case UIConstants.LaunchCellular:
                         TaskLauncherHelpers.ConnectionSettingsCellular();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "Airplane":
+                    case UIConstants.LaunchAirplane:
                         TaskLauncherHelpers.ConnectionSettingsAirPlane();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "Wifi":
+                    case UIConstants.LaunchWifi:
                         TaskLauncherHelpers.ConnectionSettingsWifi();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "BlueTooth":
+                    case UIConstants.LaunchBluetooth:
                         TaskLauncherHelpers.ConnectionSettingsBlueTooth();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "Mail":
+                    case UIConstants.LaunchNewMail:
                         TaskLauncherHelpers.EmailCompose();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "Sms":
+                    case UIConstants.LaunchNewSms:
                         TaskLauncherHelpers.SmsCompose();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "ShareStatus":
+                    case UIConstants.LaunchShareStatus:
                         TaskLauncherHelpers.ShareStatus();
                         AppSettings.LauncherStarted = true;
                         break;
 
-                    case "WifiCellular":
-                        AppSettings.MultipleTaskName = "Cellular";
+                    case UIConstants.LaunchWifiCellular:
+                        AppSettings.MultipleTaskName = UIConstants.LaunchCellular;
                         TaskLauncherHelpers.ConnectionSettingsWifi();
                         AppSettings.LauncherStarted = true;
                         break;
 
-                    case "CellularWifi":
-                        AppSettings.MultipleTaskName = "Wifi";
+                    case UIConstants.LaunchCellularWifi:
+                        AppSettings.MultipleTaskName = UIConstants.LaunchWifi;
                         TaskLauncherHelpers.ConnectionSettingsCellular();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "MusicStore":
+                    case UIConstants.LaunchMusicStore:
                         TaskLauncherHelpers.MarketPlaceLaunchMusic();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "BluetoothWifi":
-                        AppSettings.MultipleTaskName = "Wifi";
+                    case UIConstants.LaunchBluetoothWifi:
+                        AppSettings.MultipleTaskName = UIConstants.LaunchWifi;
                         TaskLauncherHelpers.ConnectionSettingsBlueTooth();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "CellularBluetooth":
-                        AppSettings.MultipleTaskName = "BlueTooth";
+                    case UIConstants.LaunchCellularBluetooth:
+                        AppSettings.MultipleTaskName = UIConstants.LaunchBluetooth;
                         TaskLauncherHelpers.ConnectionSettingsCellular();
                         AppSettings.LauncherStarted = true;
                         break;
-                    case "Position":
-                        NavigationService.Navigate(UIConstants.MakeUri("/Views/PositionView.xaml"));
+                    case UIConstants.LaunchLocation:
+                        NavigationService.Navigate(UIConstants.MakeUri(UIConstants.PositionView));
                         AppSettings.LauncherStarted = true;
                         break;
 
@@ -91,17 +91,17 @@ namespace WP_Shortcut_Tiles
                 {
                     switch (AppSettings.MultipleTaskName)
                     {
-                        case "Cellular":
+                        case UIConstants.LaunchCellular:
                             TaskLauncherHelpers.ConnectionSettingsCellular();
                             AppSettings.LauncherStarted = true;
                             AppSettings.MultipleTaskName = "";
                             break;
-                        case "Wifi":
+                        case UIConstants.LaunchWifi:
                             TaskLauncherHelpers.ConnectionSettingsWifi();
                             AppSettings.LauncherStarted = true;
                             AppSettings.MultipleTaskName = "";
                             break;
-                        case "BlueTooth":
+                        case UIConstants.LaunchBluetooth:
                             TaskLauncherHelpers.ConnectionSettingsBlueTooth();
                             AppSettings.LauncherStarted = true;
                             AppSettings.MultipleTaskName = "";

@@ -166,36 +166,36 @@ namespace WP_Shortcut_Tiles
         #region Appel des fonctions d'epinglage
         private void CellularBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameCellular, "Cellular", UIConstants.TextCellular);
+            PinEngine(UIConstants.NameCellular, UIConstants.LaunchCellular, UIConstants.TextCellular);
         }
 
         private void AirplaneBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameAirplane, "Airplane", UIConstants.TextAirplane);
+            PinEngine(UIConstants.NameAirplane, UIConstants.LaunchAirplane, UIConstants.TextAirplane);
         }
 
         private void WifiBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameWifi, "Wifi", UIConstants.TextWifi);
+            PinEngine(UIConstants.NameWifi, UIConstants.LaunchWifi, UIConstants.TextWifi);
         }
 
         private void BluetoothBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameBluetooth, "BlueTooth", UIConstants.TextBluetooth);
+            PinEngine(UIConstants.NameBluetooth, UIConstants.LaunchBluetooth, UIConstants.TextBluetooth);
         }
 
         private void MailBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameNewMail, "Mail", UIConstants.TextNewMail);
+            PinEngine(UIConstants.NameNewMail, UIConstants.LaunchNewMail, UIConstants.TextNewMail);
         }
 
         private void SmsBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameNewSms, "Sms", UIConstants.TextNewSms);
+            PinEngine(UIConstants.NameNewSms, UIConstants.LaunchNewSms, UIConstants.TextNewSms);
         }
         private void ShareStatusBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameShareStatus, "ShareStatus", UIConstants.TextShareStatus);
+            PinEngine(UIConstants.NameShareStatus, UIConstants.LaunchShareStatus, UIConstants.TextShareStatus);
         }
 
         #endregion
@@ -205,7 +205,7 @@ namespace WP_Shortcut_Tiles
         private void About_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             vibrator.Start(TimeSpan.FromMilliseconds(10));
-            NavigationService.Navigate(UIConstants.MakeUri(UIConstants.AboutView, "LauncherAboutSettingsId", "1"));
+            NavigationService.Navigate(UIConstants.MakeUri(UIConstants.AboutView, UIConstants.LauncherAboutSettingsIdQueryParam, "1"));
             
         }
 
@@ -228,7 +228,7 @@ namespace WP_Shortcut_Tiles
         public void Setting_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             vibrator.Start(TimeSpan.FromMilliseconds(10));
-            NavigationService.Navigate(UIConstants.MakeUri(UIConstants.AboutView, "LauncherAboutSettingsId", "0"));
+            NavigationService.Navigate(UIConstants.MakeUri(UIConstants.AboutView, UIConstants.LauncherAboutSettingsIdQueryParam, "0"));
 
         }
 
@@ -257,19 +257,19 @@ namespace WP_Shortcut_Tiles
                    "Shortcut Tiles", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
                 vibrator.Start(TimeSpan.FromMilliseconds(10));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Cellular"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Wifi"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("BlueTooth"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Airplane"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Mail"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Sms"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("ShareStatus"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("WifiCellular"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("CellularWifi"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("MusicStore"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("Position"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("BluetoothWifi"));
-                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri("CellularBluetooth"));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchCellular));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchWifi));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchBluetooth));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchAirplane));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchNewMail));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchNewSms));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchShareStatus));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchWifiCellular));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchCellularWifi));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchMusicStore));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchLocation));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchBluetoothWifi));
+                ShellTileHelpersCore.UnPin(UIConstants.MakeLauncherUri(UIConstants.LaunchCellularBluetooth));
                 toast.Show(LocalizationStrings.MainPageViewAllRemoved);
                 
             }
@@ -279,34 +279,34 @@ namespace WP_Shortcut_Tiles
         #region command pour les autres tiles
         public void LocationBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameLocation, "Position", UIConstants.TextLocation);
+            PinEngine(UIConstants.NameLocation, UIConstants.LaunchLocation, UIConstants.TextLocation);
         }
 
 
         public void MusicStoreBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameMusicStore, "MusicStore", UIConstants.TextMusicStore);
+            PinEngine(UIConstants.NameMusicStore, UIConstants.LaunchMusicStore, UIConstants.TextMusicStore);
         }
 
         public void CellularWifieBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameCellularWifi, "CellularWifi", UIConstants.TextCellularWifi);
+            PinEngine(UIConstants.NameCellularWifi, UIConstants.LaunchCellularWifi, UIConstants.TextCellularWifi);
 
         }
 
         public void WifiCellularBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameWifiCellular, "WifiCellular", UIConstants.TextWifiCellular);
+            PinEngine(UIConstants.NameWifiCellular, UIConstants.LaunchWifiCellular, UIConstants.TextWifiCellular);
         }
 
         private void BluetoothWifiBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameBluetoothWifi, "BluetoothWifi", UIConstants.TextBluetoothWifi);
+            PinEngine(UIConstants.NameBluetoothWifi, UIConstants.LaunchBluetoothWifi, UIConstants.TextBluetoothWifi);
         }
 
         private void CellularBluetoothBt_MouseLeftButtonUp(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            PinEngine(UIConstants.NameCellularBluetooth, "CellularBluetooth", UIConstants.TextCellularBluetooth);
+            PinEngine(UIConstants.NameCellularBluetooth, UIConstants.LaunchCellularBluetooth, UIConstants.TextCellularBluetooth);
         }
 
         #endregion
