@@ -113,16 +113,14 @@ namespace ShortcutTilesUpdateAgent
         {
             get
             {
-                string def = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsCellularDataEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
-                return def;
+                return LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsCellularDataEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
             }
         }
         public static string TextWifi
         {
             get
             {
-                string def = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsWiFiEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
-                return def;
+                return LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsWiFiEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
             }  
         }
         public static string TextCellularWifi
@@ -131,8 +129,7 @@ namespace ShortcutTilesUpdateAgent
             {
                 string c1 = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsCellularDataEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
                 string c2 = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsWiFiEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
-                string def = c1 + "\n" + c2;
-                return def;
+                return c1 + "\n" + c2;
             }
         }
         public static string TextWifiCellular
@@ -141,8 +138,7 @@ namespace ShortcutTilesUpdateAgent
             {
                 string c1 = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsWiFiEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
                 string c2 = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " " + ((DeviceNetworkInformation.IsCellularDataEnabled) ? LocalizationStrings.CommonEnabled : LocalizationStrings.CommonDisabled);
-                string def = c1 + "\n" + c2;
-                return def;
+                return c1 + "\n" + c2;
             }
         }
 

@@ -107,9 +107,7 @@ namespace WP_Shortcut_Tiles
             {
                 string texte = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " ";
 
-                int isCell = DeviceNetworkInformation.IsCellularDataEnabled ? 1 : 0;
-
-                texte += isCell == 1 ?
+                texte += DeviceNetworkInformation.IsCellularDataEnabled ?
                          (LocalizationStrings.CommonEnabled + " " +  DeviceNetworkInformation.CellularMobileOperator) :
                          (LocalizationStrings.CommonDisabled);
 
@@ -123,9 +121,7 @@ namespace WP_Shortcut_Tiles
             {
                 string texte = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " ";
 
-                int isWifi = DeviceNetworkInformation.IsWiFiEnabled ? 1 : 0;
-
-                texte += isWifi == 1 ?
+                texte += DeviceNetworkInformation.IsWiFiEnabled ?
                          (LocalizationStrings.CommonEnabled + " " + GetSSIDName()) :
                          (LocalizationStrings.CommonDisabled);
 
@@ -139,17 +135,13 @@ namespace WP_Shortcut_Tiles
             {
                 string texte = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " ";
 
-                int isCell = DeviceNetworkInformation.IsCellularDataEnabled ? 1 : 0;
-
-                texte += isCell == 1 ?
+                texte += DeviceNetworkInformation.IsCellularDataEnabled ?
                          (LocalizationStrings.CommonEnabled) :
                          (LocalizationStrings.CommonDisabled);
 
                 string texte2 = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " ";
 
-                int isWifi = DeviceNetworkInformation.IsWiFiEnabled ? 1 : 0;
-
-                texte2 += isWifi == 1 ?
+                texte2 += DeviceNetworkInformation.IsWiFiEnabled ?
                          (LocalizationStrings.CommonEnabled ) :
                          (LocalizationStrings.CommonDisabled);
 
@@ -163,17 +155,13 @@ namespace WP_Shortcut_Tiles
             {
                 string texte = LocalizationStrings.LinkWifi + " " + LocalizationStrings.CommonIs + " ";
 
-                int isWifi = DeviceNetworkInformation.IsWiFiEnabled ? 1 : 0;
-
-                texte += isWifi == 1 ?
+                texte += DeviceNetworkInformation.IsWiFiEnabled ?
                          (LocalizationStrings.CommonEnabled) :
                          (LocalizationStrings.CommonDisabled);
 
                 string texte2 = LocalizationStrings.LinkCellular + " " + LocalizationStrings.CommonIs + " ";
 
-                int isCell = DeviceNetworkInformation.IsCellularDataEnabled ? 1 : 0;
-
-                texte2 += isCell == 1 ?
+                texte2 += DeviceNetworkInformation.IsCellularDataEnabled ?
                          (LocalizationStrings.CommonEnabled) :
                          (LocalizationStrings.CommonDisabled);
 
@@ -319,23 +307,21 @@ namespace WP_Shortcut_Tiles
                                                       int count = 0, string backContent = null,
                                                       string backTitle = null, Uri backBackgroundImage = null)
         {
-            string s = "";
+            string content = "";
 
             if (AppSettings.UseLiveTile)
             {
-                s = backContent;
+                content = backContent;
             }
-            StandardTileData data = new StandardTileData
+            return new StandardTileData
             {
                 BackgroundImage = backgroundImage,
                 Title = tile,
                 BackBackgroundImage = backBackgroundImage,
-                BackContent = s,
+                BackContent = content,
                 BackTitle = backTitle,
                 Count = count
             };
-
-            return data;
         }
 
         public static void PinThingType(string type)

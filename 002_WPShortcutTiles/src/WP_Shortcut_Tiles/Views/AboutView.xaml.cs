@@ -63,7 +63,7 @@ namespace WP_Shortcut_Tiles
             AboutItemReviewTxt.Text = LocalizationStrings.AboutViewAboutItemReviewTxt;
             AboutItemAppNameTxt.Text = AppSettings.AppName;
 
-            AboutItemMoreAppTxt.Text = LocalizationStrings.AboutViewAboutItemMoreAppTxt; ;
+            AboutItemMoreAppTxt.Text = LocalizationStrings.AboutViewAboutItemMoreAppTxt;
             AboutItemDevNameTxt.Text = AppSettings.DevelopperDevName;
 
             AboutItemFeedbackTxt.Text = LocalizationStrings.AboutViewAboutItemFeedbackTxt;

@@ -20,9 +20,7 @@ namespace WP_Shortcut_Tiles
             }
             else if (AppSettings.LauncherStarted == false)
             {
-                string type = launcherType;
-
-                switch (type)
+                switch (launcherType)
                 {
                     case UIConstants.LaunchCellular:
                         TaskLauncherHelpers.ConnectionSettingsCellular();

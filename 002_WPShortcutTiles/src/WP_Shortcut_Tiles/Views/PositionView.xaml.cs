@@ -193,9 +193,8 @@ namespace WP_Shortcut_Tiles
             if (AppSettings.TrackLocation)
             {
                 Point hitPoint = e.GetPosition(MapPositionPicker);
-                Point locationPoint = new Point(hitPoint.X, e.GetPosition(MapPositionPicker).Y);
 
-                GeoCoordinate location = MapPositionPicker.ViewportPointToLocation(locationPoint);
+                GeoCoordinate location = MapPositionPicker.ViewportPointToLocation(hitPoint);
 
                 MapPositionPicker.Children.Clear();
 
