@@ -12,12 +12,12 @@ namespace ShortcutTilesUpdateAgent.Resources
         /// <summary>
         /// Get a resource casted to the specified type
         /// </summary>
-        /// <typeparam name="type"></typeparam>
+        /// <typeparam name="T"></typeparam>
         /// <param name="key"></param>
         /// <returns></returns>
-        public static type GetResource<type>(string key)
+        public static T GetResource<T>(string key)
         {
-            return (type)Application.Current.Resources[key];
+            return (T)Application.Current.Resources[key];
         }
     }
 }
