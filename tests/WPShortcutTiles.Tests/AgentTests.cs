@@ -2,7 +2,7 @@ using Xunit;
 
 namespace WPShortcutTiles.Tests
 {
-    // Job 10: the background agent, scheduled from Settings, refreshes the pinned tiles.
+    // The background agent, scheduled from Settings, refreshes the pinned tiles.
     public class AgentTests : PhoneTest
     {
         // Pins the shortcut, turns the Settings switches, then leaves the app.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WPShortcutTiles.Tests
 {
-    // Job 5: a tile starts the app at its Launcher URI, which shows the phone's task.
+    // A tile starts the app at its Launcher URI, which shows the phone's task.
     public class LauncherTests : PhoneTest
     {
         private const string Launcher = "/Views/Launcher.xaml?LauncherType=";

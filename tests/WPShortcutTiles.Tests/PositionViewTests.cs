@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WPShortcutTiles.Tests
 {
-    // Job 9: the Position page, opened from the Location shortcut's tile.
+    // The Position page, opened from the Location shortcut's tile.
     public class PositionViewTests : PhoneTest
     {
         private void OpenPosition(MessageBoxResult tracking = MessageBoxResult.OK)
